@@ -36,9 +36,11 @@ namespace RestartMDQSB
                     };
                     Process.Start(psi);
                 }
-                catch
+                catch (System.Exception e)
                 {
-                    // 오류 발생 시 무시 (이미 종료되었거나 권한이 없는 경우)
+                    // 오류 발생 시 실패로 종료 (이미 종료되었거나 권한이 없는 경우)
+                    System.Console.Error.WriteLine(e.Message);
+                    System.Environment.ExitCode = 1;
                 }
             }
         }

@@ -19,6 +19,11 @@ check [ "$(wc -w <<<"$kept")" = 1 -a "$(wc -w <<<"$started")" = 1 ]
 check [ "$(readlink "/proc/$started/exe")" = "$stub" ]
 pkill -xf "$stub"; sleep 0.5
 
+(setsid "$stub" &); sleep 0.5; chmod -x "$stub"
+mono src/bin/Debug/net48/RestartMDQSB.exe 2>/dev/null
+check [ $? = 1 ]
+chmod +x "$stub"
+
 mono src/bin/Debug/net48/RestartMDQSB.exe
 check [ $? = 0 -a -z "$(pids)" ]
 echo "$passed passed, $failed failed"
